@@ -96,5 +96,25 @@ public class TwitterQueryProvider_Accessor : BaseShadow, IQueryProvider {
         }
         return ((IQueryable<TResult>)((IQueryable<TResult>)(result)));
     }
+
+    [ShadowingAttribute(@"Execute@1")]
+    public object Execute(Expression expression) {
+        Type[] types = new Type[1];
+        object[] args = new object[1];
+        types[0] = typeof(Expression);
+        args[0] = expression;
+        return m_privateObject.Invoke("Execute", types, args);
+    }
+
+    [ShadowingAttribute(@"Execute@1")]
+    public TResult Execute<TResult>(Expression expression) {
+        Type[] types = new Type[1];
+        object[] args = new object[1];
+        types[0] = typeof(Expression);
+        args[0] = expression;
+        Type[] typeArguments = new Type[1];
+        typeArguments[0] = typeof(TResult);
+        return ((TResult)(m_privateObject.Invoke("Execute", types, args, typeArguments)));
+    }
 }
 }
