@@ -145,13 +145,15 @@ namespace LinqToTwitterTest
             Status_Accessor.AttachShadow(status).Text = "hi";
             User_Accessor.AttachShadow(status.User).FollowersCount = 3;
             InvalidQueryException_Accessor exception = InvalidQueryException_Accessor.AttachShadow(new InvalidQueryException("no Type"));
-            TwitterQueryable_Accessor<Status> queryable = TwitterQueryable_Accessor<Status>.AttachShadow(new TwitterContext("joe", "secret").Status);
+            TwitterContext context = new TwitterContext("joe", "secret");
+            TwitterQueryable_Accessor<Status> queryable = TwitterQueryable_Accessor<Status>.AttachShadow(context.Status);
 
             Assert.AreEqual("hi", status.Text);
             Assert.AreEqual(3, status.User.FollowersCount);
             Assert.AreEqual("no Type", exception.message);
             StringAssert.Contains(exception.Message, "no Type");
             Assert.AreEqual(typeof(Status), queryable.ElementType);
+            Assert.AreSame(context, TwitterQueryProvider_Accessor.AttachShadow(queryable.Provider).Context);
             Assert.AreEqual(StatusType.Replies, StatusType_Accessor.Replies);
             Assert.AreEqual((int)StatusType.Public, new StatusType_Accessor().value__);
             Assert.AreEqual("http://localhost/", IRequestProcessor_Impl.AttachShadow(CreateRequestProcessor()).BaseUrl);
