@@ -38,19 +38,27 @@ namespace LinqToTwitter
         }
 
         /// <summary>
-        /// Runs the query.
+        /// Runs the query: its where clause makes the request, and the rest of it runs on the
+        /// statuses that come back, on their own provider.
         /// </summary>
         public object Execute(Expression expression)
         {
-            return Context.Execute(expression);
+            IQueryable results = Context.Execute(expression);
+            Expression query = new WhereClauseReplacer().ReplaceWhereClause(expression, results);
+            if (typeof(IQueryable).IsAssignableFrom(query.Type))
+            {
+                return results.Provider.CreateQuery(query);
+            }
+
+            return results.Provider.Execute(query);
         }
 
         /// <summary>
-        /// Runs the query.
+        /// Runs the query, as Execute does.
         /// </summary>
         public TResult Execute<TResult>(Expression expression)
         {
-            return (TResult)Context.Execute(expression);
+            return (TResult)Execute(expression);
         }
     }
 }

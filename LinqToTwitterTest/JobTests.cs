@@ -202,6 +202,20 @@ namespace LinqToTwitterTest
         }
 
         [TestMethod]
+        public void OperatorsAfterTheWhereRunOnTheStatusesThatCameBack()
+        {
+            Post(ann, "b2");
+            Post(ann, "a1");
+            Post(bob, "b1");
+            IQueryable<Status> anns = from s in joe.Status where s.Type == StatusType.User && s.ID == "ann" select s;
+
+            CollectionAssert.AreEqual(new[] { "a1", "b2" }, (from s in anns orderby s.Text select s.Text).ToArray());
+            Assert.AreEqual("a1", anns.First().Text);
+            Assert.AreEqual(1, anns.Count(s => s.Text.StartsWith("b")));
+            CollectionAssert.AreEqual(new[] { "b1", "b2" }, Texts(joe.Status.Where(s => s.Type == StatusType.Public).Where(s => s.Text.StartsWith("b"))));
+        }
+
+        [TestMethod]
         public void ExamplePostsListsShowsAndDeletes()
         {
             TextWriter console = Console.Out;
