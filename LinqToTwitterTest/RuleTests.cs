@@ -151,7 +151,7 @@ namespace LinqToTwitterTest
             Assert.AreEqual("hi", status.Text);
             Assert.AreEqual(3, status.User.FollowersCount);
             Assert.AreEqual("no Type", exception.message);
-            StringAssert.Contains(exception.Message, "no Type");
+            Assert.AreEqual("Invalid query: no Type", exception.Message);
             Assert.AreEqual(typeof(Status), queryable.ElementType);
             Assert.AreSame(context, TwitterQueryProvider_Accessor.AttachShadow(queryable.Provider).Context);
             Assert.AreEqual(StatusType.Replies, StatusType_Accessor.Replies);

@@ -83,7 +83,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
         ///Shadows the InvalidQueryException.Message property.
         ///</summary>
         [ShadowingAttribute("Message")]
-        public override string Message
+        public string Message
         {
             [ShadowingAttribute("get_Message@0")]
             get

@@ -25,17 +25,6 @@ namespace Microsoft.VisualStudio.TestTools.UnitTesting
         }
 
         /// <summary>
-        /// The target's message; shadows of targets that have one override it.
-        /// </summary>
-        public virtual string Message
-        {
-            get
-            {
-                return null;
-            }
-        }
-
-        /// <summary>
         /// Maps a shadow type to its target: the type named by the ShadowingAttribute of the shadow
         /// (of its generic definition), found among the loaded assemblies and closed over the
         /// shadow's type arguments.
