@@ -9,7 +9,6 @@ using System;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using LinqToTwitter;
 using System.Linq.Expressions;
-using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 
 [ShadowingAttribute(@"LinqToTwitter.ExpressionTreeHelpers")]

@@ -8,7 +8,6 @@ namespace LinqToTwitter {
 using System;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using LinqToTwitter;
-using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 
 [ShadowingAttribute(@"LinqToTwitter.StatusType")]

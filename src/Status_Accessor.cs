@@ -10,7 +10,6 @@ namespace LinqToTwitter {
 using System;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using LinqToTwitter;
-using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 
 /// <summary>

@@ -10,9 +10,7 @@ using System.Linq.Expressions;
 using System.Reflection;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using LinqToTwitter;
-using System.Linq.Expressions;
 using System.Linq;
-using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 
 [ShadowingAttribute(@"LinqToTwitter.TwitterQueryProvider")]
