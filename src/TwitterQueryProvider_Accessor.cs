@@ -92,7 +92,7 @@ public class TwitterQueryProvider_Accessor : BaseShadow, IQueryProvider {
             attachShadowParams[0] = result;
             result = attachShadow.Invoke(null, attachShadowParams);
         }
-        return ((IQueryable<TResult>)((IQueryable<TResult>)(result)));
+        return ((IQueryable<TResult>)(result));
     }
 
     [ShadowingAttribute(@"Execute@1")]

@@ -75,7 +75,7 @@ namespace LinqToTwitter
                 object[] attachParams = new object[] { shadowResult };
                 shadowResult = attachMethod.Invoke(null, attachParams);
             }
-            return ((System.Collections.Generic.IEnumerator<T>)(System.Collections.Generic.IEnumerator<T>)(shadowResult));
+            return ((System.Collections.Generic.IEnumerator<T>)(shadowResult));
         }
         [Shadowing("System.Collections.IEnumerable.GetEnumerator@0")]
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
