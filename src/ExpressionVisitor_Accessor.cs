@@ -27,8 +27,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
             // The type is found by the assembly's display name plus the full type name, so both
             // must match the built library. If loading fails, the exception escapes the static
             // constructor, and every later use of this class throws TypeInitializationException.
-            PrivateType type = new PrivateType("LinqToTwitter, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null", "LinqToTwitter.ExpressionVisitor");
-            m_privateType = type;
+            m_privateType = new PrivateType("LinqToTwitter, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null", "LinqToTwitter.ExpressionVisitor");
         }
     
         /// <summary>
@@ -62,8 +61,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
         {
             // Passing the shared PrivateType ties member lookups on the wrapped object to the
             // walker type loaded in the static constructor.
-            ExpressionVisitor_Accessor shadow = new ExpressionVisitor_Accessor(new PrivateObject(objectToBeShadowed, m_privateType));
-            return shadow;
+            return new ExpressionVisitor_Accessor(new PrivateObject(objectToBeShadowed, m_privateType));
         }
     
         /// <summary>

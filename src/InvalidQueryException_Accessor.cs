@@ -21,8 +21,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
         ///</summary>
         static InvalidQueryException_Accessor()
         {
-            PrivateType type = new PrivateType("LinqToTwitter, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null", "LinqToTwitter.InvalidQueryException");
-            m_privateType = type;
+            m_privateType = new PrivateType("LinqToTwitter, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null", "LinqToTwitter.InvalidQueryException");
         }
 
         /// <summary>
@@ -55,8 +54,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
         /// <param name="objectToBeShadowed">The InvalidQueryException instance to be shadowed.</param>
         static public InvalidQueryException_Accessor AttachShadow(object objectToBeShadowed)
         {
-            InvalidQueryException_Accessor shadow = new InvalidQueryException_Accessor(new PrivateObject(objectToBeShadowed, m_privateType));
-            return shadow;
+            return new InvalidQueryException_Accessor(new PrivateObject(objectToBeShadowed, m_privateType));
         }
     
         /// <summary>
