@@ -34,7 +34,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
         ///The ctor that takes an PrivateObject as a paramter.  It stores the PrivateObject in the m_privateObject field and
         ///also instantiates the PrivateType for the Type being shadowed.
         ///</summary>
-        /// <param name="PrivateObject">The PrivateObject containing the instance of ExpressionVisitor being shadowed.</param>
+        /// <param name="privateObject">The PrivateObject containing the instance of ExpressionVisitor being shadowed.</param>
         public ExpressionVisitor_Accessor(PrivateObject privateObject) : 
                 base(privateObject)
         {

@@ -28,7 +28,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
         ///The ctor that takes an PrivateObject as a paramter.  It stores the PrivateObject in the m_privateObject field and
         ///also instantiates the PrivateType for the Type being shadowed.
         ///</summary>
-        /// <param name="PrivateObject">The PrivateObject containing the instance of
+        /// <param name="privateObject">The PrivateObject containing the instance of
         /// InvalidQueryException being shadowed.</param>
         public InvalidQueryException_Accessor(PrivateObject privateObject)
             : 
